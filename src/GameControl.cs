@@ -13,6 +13,7 @@ public class GameControl : MonoBehaviour {
 	private static int highScore = 0;
 
 	void Awake() {
+		Score.highScore = PlayerPrefs.GetInt ("highScore", 0);
 		// The first GameControl becomes the shared instance; any later copy destroys itself.
 		if (instance == null) {
 			instance = this;
@@ -44,20 +45,20 @@ public class GameControl : MonoBehaviour {
 			return;
 		}
 		instance = this;
-		highScore = PlayerPrefs.GetInt ("highScore", 0);
+		Score.highScore = PlayerPrefs.GetInt ("highScore", 0);
   }
 	public void SurferTrickA() {
 		if (gameOver) {
 			return;
 		}
-		highScore = PlayerPrefs.GetInt ("highScore", 0); 
+		Score.highScore = PlayerPrefs.GetInt ("highScore", 0); 
 	}
 
 	public void SurferDied() {
 		gameOverText.SetActive (true);
 		gameOver = true;
 		// The high score is written only on death, under the same key that is read when scoring.
-		PlayerPrefs.SetInt ("highScore", highScore);
+		PlayerPrefs.SetInt ("highScore", Score.highScore);
 	}
 
 }

@@ -4,7 +4,7 @@ using UnityEngine.UI;
 public class Score : MonoBehaviour {
 
 	private static int score = 0;
-	private static int highScore = 0;
+	public static int highScore = 0;
 
 	public static void AddPoint()
 	{

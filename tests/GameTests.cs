@@ -94,4 +94,16 @@ public class GameTests {
 		Assert.Contains ("anim: TrickB\nsound: trick\nScore: 4", output);
 		Assert.EndsWith ("Score: 6 High Score: 6\n", output);
 	}
+
+	[Fact]
+	public void TheBestScoreIsSavedOnDeathAndLoadedAtLaunch () {
+		Play ("", "hit Ramps(Clone)", "hit Logs(Clone)", "crash");
+		Assert.Equal (3, PlayerPrefs.GetInt ("highScore", 0));
+		// A new launch starts with Score's static high score at 0.
+		Score.highScore = 0;
+		Assert.StartsWith ("Score: 0 High Score: 3\n", Play ("", "crash"));
+		Score.highScore = 0;
+		Assert.StartsWith ("Score: 0 High Score: 3\n", Play ("gb"));
+		Assert.Equal (3, PlayerPrefs.GetInt ("highScore", 0));
+	}
 }
