@@ -16,6 +16,7 @@ public class MusicPlayer : MonoBehaviour {
 
 	public void Toggle_Changed( bool newValue)
 	{
+		GetComponent<AudioSource> ().mute = !newValue;
 	}
 
 	// Update is called once per frame 

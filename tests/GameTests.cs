@@ -106,4 +106,10 @@ public class GameTests {
 		Assert.StartsWith ("Score: 0 High Score: 3\n", Play ("gb"));
 		Assert.Equal (3, PlayerPrefs.GetInt ("highScore", 0));
 	}
+
+	[Fact]
+	public void MusicToggleMutesAcrossRestarts () {
+		string[] lines = Play ("", "music off", "crash", "tap", "tap", "show", "music on", "show").Split ('\n');
+		Assert.Equal (new[] { true, false }, lines.Where (line => line.StartsWith ("MusicPlayer")).Select (line => line.EndsWith (" muted")));
+	}
 }
