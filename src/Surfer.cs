@@ -55,6 +55,9 @@ public class Surfer : MonoBehaviour {
 	/// Any non-trigger collision ends the run; after isDead is set, taps are ignored.
 	/// </summary>
 	void OnCollisionEnter2D () {
+		if (isDead) {
+			return;
+		}
 		rb2d.velocity = Vector2.zero;
 		rb2d.AddForce (new Vector2(0,0));							
 		isDead = true;												// if hits anything ends game
