@@ -12,7 +12,7 @@ public class SharkPool : MonoBehaviour {
 	private Vector2 objectPoolPosition = new Vector2 (-5f,-1f);
 	private float spawnXPosition = 2.5f;
 	private float timeSinceLastSpawned;
-	private int currentLog;
+	private int currentShark;
 
 	// Use this for initialization
 	void Start () {
@@ -33,11 +33,11 @@ public class SharkPool : MonoBehaviour {
 			timeSinceLastSpawned = 0;
 			float spawnYPosition = Random.Range (sharkMin, sharkMax);
 			// Spawn x is fixed at 2.5; only the height varies, from -1 to 3.5.
-			sharks [currentLog].transform.position = new Vector2 (spawnXPosition, spawnYPosition);
-			currentLog++;
+			sharks [currentShark].transform.position = new Vector2 (spawnXPosition, spawnYPosition);
+			currentShark++;
 			// The index wraps, so with 5 sharks the sixth spawn reuses the first.
-			if (currentLog >= sharkPoolSize) {
-				currentLog = 0;
+			if (currentShark >= sharkPoolSize) {
+				currentShark = 0;
 			}
 		}
 	}
