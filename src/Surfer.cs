@@ -59,7 +59,7 @@ public class Surfer : MonoBehaviour {
 			return;
 		}
 		rb2d.velocity = Vector2.zero;
-		rb2d.AddForce (new Vector2(0,0));							
+		rb2d.AddForce (Vector2.zero);							
 		isDead = true;												// if hits anything ends game
 		anim.SetTrigger ("Die");
 		AudioSource.PlayClipAtPoint(die, 
